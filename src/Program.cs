@@ -29,8 +29,8 @@ namespace pathcopy2
                     Console.WriteLine("Длина " + bytesCopyFrom.Length);
                     int countFrom = Convert.ToInt32(args[2]);
                     int countTo = Convert.ToInt32(args[3]);
-                    // A count of zero means the whole source length.
-                    if (countTo == 0) countTo = bytesCopyFrom.Length;
+                    // A count of zero means the rest of the source, from countFrom to its end.
+                    if (countTo == 0) countTo = bytesCopyFrom.AsSpan(countFrom).Length;
                     byte[] bytesCopyInto = System.IO.File.ReadAllBytes(args[4]);
                     Console.WriteLine("Длина " + bytesCopyInto.Length);
                     int countInto = Convert.ToInt32(args[5]);

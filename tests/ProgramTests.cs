@@ -38,13 +38,15 @@ namespace pathcopy2.Tests
             Assert.Equal(new byte[] { 9, 2, 3, 4, 9, 9, 9 }, File.ReadAllBytes(target));
         }
 
-        [Fact]
-        public void CopyPartCountZeroCopiesWholeSource()
+        [Theory]
+        [InlineData("0", "2", new byte[] { 9, 9, 1, 2, 3 })]
+        [InlineData("1", "0", new byte[] { 2, 3, 9, 9, 9 })] // the rest of the source from FROM
+        public void CopyPartCountZeroCopiesSourceToItsEnd(string from, string into, byte[] expected)
         {
             string source = MakeFile("source.bin", 1, 2, 3);
             string target = MakeFile("target.bin", 9, 9, 9, 9, 9);
-            Run("copypart", source, "0", "0", target, "2");
-            Assert.Equal(new byte[] { 9, 9, 1, 2, 3 }, File.ReadAllBytes(target));
+            Run("copypart", source, from, "0", target, into);
+            Assert.Equal(expected, File.ReadAllBytes(target));
         }
 
         [Theory]
