@@ -12,9 +12,9 @@ namespace pathcopy2
                 // создать файл заполненный нулями на несколько байт
                 if (args[0] == "create")
                 {
-                    using (System.IO.File.Create(args[1], System.Convert.ToInt32(args[2])));
+                    using (File.Create(args[1], Convert.ToInt32(args[2])));
                     // A new byte array is all zeros, so this writes args[2] zero bytes.
-                    byte[] fbytes = new byte[System.Convert.ToInt32(args[2])];
+                    byte[] fbytes = new byte[Convert.ToInt32(args[2])];
                     File.WriteAllBytes(args[1], fbytes);
                 }
                 // скопировать кусок из одного файла в другой
@@ -31,7 +31,7 @@ namespace pathcopy2
                     int countTo = Convert.ToInt32(args[3]);
                     // A count of zero means the rest of the source, from countFrom to its end.
                     if (countTo == 0) countTo = bytesCopyFrom.AsSpan(countFrom).Length;
-                    byte[] bytesCopyInto = System.IO.File.ReadAllBytes(args[4]);
+                    byte[] bytesCopyInto = File.ReadAllBytes(args[4]);
                     Console.WriteLine("Длина " + bytesCopyInto.Length);
                     int countInto = Convert.ToInt32(args[5]);
                     // countTo is a byte count, not an end position. For example, from 10, count 4,
