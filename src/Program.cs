@@ -28,17 +28,17 @@ namespace pathcopy2
                     byte[] bytesCopyFrom = File.ReadAllBytes(args[1]);
                     Console.WriteLine("Длина " + bytesCopyFrom.Length);
                     int countFrom = Convert.ToInt32(args[2]);
-                    int countTo = Convert.ToInt32(args[3]);
+                    int count = Convert.ToInt32(args[3]);
                     // A count of zero means the rest of the source, from countFrom to its end.
-                    if (countTo == 0) countTo = bytesCopyFrom.AsSpan(countFrom).Length;
+                    if (count == 0) count = bytesCopyFrom.AsSpan(countFrom).Length;
                     byte[] bytesCopyInto = File.ReadAllBytes(args[4]);
                     Console.WriteLine("Длина " + bytesCopyInto.Length);
                     int countInto = Convert.ToInt32(args[5]);
-                    // countTo is a byte count, not an end position. For example, from 10, count 4,
+                    // count is a byte count, not an end position. For example, from 10, count 4,
                     // into 100 copies source bytes 10..13 onto target bytes 100..103. The target
                     // array never grows, so an out-of-range index throws before anything is
                     // written.
-                    for (int i = 0; i < countTo; i++)
+                    for (int i = 0; i < count; i++)
                     {
                         Debug.WriteLine(countFrom + " i " + i  + " countFrom " + countInto);
                         bytesCopyInto[countInto + i] = bytesCopyFrom[countFrom + i];
